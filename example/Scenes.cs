@@ -91,7 +91,9 @@ public static class Scenes
         Label<Text>("txt", Share("TalkBox", Make("TalkBox", ui, false)));
         With<CtrMissionScroll>(Share("MissionPop", Make("MissionPop", ui, false)));
         With<CtrItemScroll>(Share("ItemScroll", Make("ItemScroll", ui, false)));
-        With<CtrFriendScroll>(Share("UpgradeScroll", Make("UpgradeScroll", ui, false)));
+        GameObject upgrade = Share("UpgradeScroll", Make("UpgradeScroll", ui, false));
+        With<CtrFriendScroll>(upgrade);
+        for (int i = 0; i <= 6; i++) Label<Text>("price", Share("BuyButton0" + i + "_t", Make("BuyButton0" + i, upgrade)));
         With<CtrGettemRect>(Share("GettemScroll", Make("GettemScroll", ui, false)));
         GameObject waste = Share("WasteObj", Make("WasteObj", ui, false));
         With<CtrWastObj>(waste);

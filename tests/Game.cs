@@ -45,6 +45,14 @@ public abstract class GameTest : System.IDisposable
     /// <summary>Loads a scene as the player does and runs its first frame.</summary>
     protected static void Load(string scene) { Host.LoadLevel(scene); Host.Frame(1f / 30f); }
 
+    /// <summary>LifeScene for a returning player (the intro talk and the notice were seen), with GameVar as the test set it.</summary>
+    protected static void Play()
+    {
+        PlayerPrefs.SetInt("first_portal", 1);
+        PlayerPrefs.SetInt("first_enter", 1);
+        Load("LifeScene");
+    }
+
     protected static GameObject Obj(string path) { return Program.Find(path); }
 
     protected static T Get<T>(string path) where T : class { return Obj(path).GetComponent<T>(); }
@@ -55,7 +63,21 @@ public abstract class GameTest : System.IDisposable
 
     protected static void Wait(float seconds) { Host.Run(seconds); }
 
-    protected static string Text(string path) { return Program.Show(Obj(path)); }
+    protected static string Text(string path)
+    {
+        GameObject go = Obj(path);
+        if (go.GetComponent<UnityEngine.UI.Text>() is UnityEngine.UI.Text t) return t.text;
+        if (go.GetComponent<TextMesh>() is TextMesh m) return m.text;
+        return go.GetComponent<tk2dTextMesh>().text;
+    }
+
+    protected static string Sprite(string path) { return Get<tk2dSprite>(path).spriteName; }
+
+    protected static void Tap() { Host.Tap(); Host.Frame(1f / 30f); }
+
+    protected static int Count(string name) { return Host.FindAll(name).Count(g => g.activeInHierarchy); }
+
+    protected string SavedFile { get { return File.Exists(PrefsPath) ? File.ReadAllText(PrefsPath) : ""; } }
 
     protected static string Alert { get { return Get<UnityEngine.UI.Text>("MomentMessagePop/txt").text; } }
 

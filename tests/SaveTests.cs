@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 
+/// <summary>Jobs 1-3: the title screen, the story scroll, saving and loading.</summary>
 public class SaveTests : GameTest
 {
     [Fact]
@@ -20,11 +21,83 @@ public class SaveTests : GameTest
         Assert.True(GameVar.HOUSE01);
         Assert.Equal("ground_water", GameVar.GROUP_NAME);
 
-        File.WriteAllText(PrefsPath, File.ReadAllText(PrefsPath).Replace("int\tME_LEVEL\t12", "int\tME_LEVEL\t99"));
+        File.WriteAllText(PrefsPath, SavedFile.Replace("int\tME_LEVEL\t12", "int\tME_LEVEL\t99"));
         Restart();
         GameVar.Load();
         Assert.Equal(1, GameVar.ME_LEVEL);
         Assert.Equal(2500000000L, GameVar.Money);
     }
 
+    [Fact]
+    public void TitlePulsesAndTouchLoadsTheSavedGameIntoLifeScene()
+    {
+        Load("IntroScene");
+        Host.Run(0.5f);
+        Assert.InRange(Get<tk2dTextMesh>("touch_txt").color.a, 0.4f, 0.6f);
+        Host.Run(1f);
+        Assert.InRange(Get<tk2dTextMesh>("touch_txt").color.a, 0.4f, 0.6f);
+        Click("logo", "touch");
+        Host.Run(0.6f);
+        Assert.Equal("LifeScene", Application.loadedLevelName);
+
+        GameVar.Money = 777;
+        Host.Frame(1f / 30f);
+        Click("gamemanager", "Exit");
+        Host.Run(0.1f);
+        Assert.True(Host.QuitRequested);
+        Restart();
+        Load("IntroScene");
+        Click("logo", "touch");
+        Host.Run(0.2f);
+        Assert.Equal(777, GameVar.Money);
+    }
+
+    [Fact]
+    public void DataSavedUnderOtherKeysDoesNotLoadAtTheTitle()
+    {
+        GameVar.Money = 777;
+        GameVar.Save();
+        Restart();
+        Load("IntroScene");
+        Click("logo", "touch");
+        Host.Run(0.2f);
+        Assert.Equal(0, GameVar.Money);
+    }
+
+    [Fact]
+    public void StoryLoadsLifeSceneOnceItReaches400()
+    {
+        Load("StoryScene");
+        Host.Run(2.5f);
+        Assert.Equal("StoryScene", Application.loadedLevelName);
+        Assert.InRange(Obj("story").transform.position.y, 360f, 390f);
+        Host.Run(1f);
+        Assert.Equal("LifeScene", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void AutoSaveWritesTheGroundAndGameEveryTenSeconds()
+    {
+        Play();
+        GameVar.Money = 4321;
+        Host.Run(9.5f);
+        Assert.DoesNotContain("Money\t4321", SavedFile);
+        Host.Run(0.6f);
+        Assert.Contains("Money\t4321", SavedFile);
+        GameVar.ME_LEVEL = 3;
+        Click("gamemanager", "SaveCall");
+        Assert.Contains("ME_LEVEL\t3", SavedFile);
+    }
+
+    [Fact]
+    public void PlayerSavedInJailStartsInJailWithTheFeeOnTheButton()
+    {
+        GameVar.GROUP_NAME = "jail";
+        GameVar.JAIL_CAUSE = "zombie";
+        Play();
+        Assert.True(Shown("JailButton"));
+        Assert.Equal("1만", Text("JailButton/price"));
+        Assert.Equal(18788f, Obj("me").transform.localPosition.y);
+        Assert.Empty(Errors);
+    }
 }
