@@ -97,8 +97,8 @@ public static class Scenes
         With<CtrGettemRect>(Share("GettemScroll", Make("GettemScroll", ui, false)));
         GameObject waste = Share("WasteObj", Make("WasteObj", ui, false));
         With<CtrWastObj>(waste);
-        With<CtrMyWastItemRect>(Make("GroundScroll", waste, false));
-        With<CtrMyScroll>(Make("JewarlyScroll", waste, false));
+        With<CtrMyWastItemRect>(Share("GroundScroll", Make("GroundScroll", waste, false)));
+        With<CtrMyScroll>(Share("JewarlyScroll", Make("JewarlyScroll", waste, false)));
         With<CtrBomulScroll>(Make("BomulScroll", waste));
         Share("RightScrollBG01", Make("RightScrollBG01", ui, false));
         Share("x_upgrade_btn", Make("x_upgrade_btn", ui, false));
