@@ -30,7 +30,7 @@ namespace UnityEngine
             Vungle.Reset(); Vungle.HasAd = true;
             ADCAdManager.HasAd = true; UnityEngine.Advertisements.Advertisement.HasAd = true; GoogleMobileAds.Api.InterstitialAd.HasAd = true;
             AndroidJavaObject.PayNextPurchase = false;
-            IgaworksUnityAOS.IgaworksUnityPluginAOS.PendingRewards.Clear(); IgaworksUnityAOS.IgaworksUnityPluginAOS.ValidCoupon = null;
+            IgaworksUnityAOS.IgaworksUnityPluginAOS.Reset();
         }
 
         public static void RegisterScene(string name, System.Action build) { Engine.scenes[name] = build; }

@@ -118,6 +118,12 @@ namespace IgaworksUnityAOS
 
         public static void InitPlugin() { Debug.Log("Igaworks InitPlugin"); }
 
+        internal static void Reset()
+        {
+            PendingRewards.Clear(); ValidCoupon = null;
+            OnGetRewardInfo = null; OnDidGiveRewardItemRequestResult = null; OnClosedOfferwallPage = null; OnSendCouponSucceed = null; OnSendCouponFailed = null;
+        }
+
         public static class Common
         {
             public static void startApplication() { Debug.Log("Igaworks startApplication"); }
