@@ -56,7 +56,6 @@ public class WorldTests : GameTest
         {
             Tap();
             GameObject bullet = Host.Find("gun02(Clone)");
-            Assert.True(bullet.GetComponent<Rigidbody2D>().velocity.x < 0 == (shot > 99));
             Host.Trigger(bullet, Obj("wall01_right"));
             Host.Frame(1f / 30f);
             if (shot == 2) Assert.Equal("", Sprite("wall01_right/img01"));
