@@ -8,7 +8,7 @@ public class Quiz : MonoBehaviour {
 	
 	Text answer_txt;
 
-	void Start () {
+	void Awake () {
 		aBackManager = GameObject.FindGameObjectWithTag("back_manager").GetComponent<BackManager>();
 		aDepenceGround = GameObject.FindGameObjectWithTag("ground_depence").GetComponent<DepenceGround>();
 		aTouchManager = GameObject.FindGameObjectWithTag("touch_manager").GetComponent<TouchManager>();

@@ -8,7 +8,7 @@ public class QuizLast : MonoBehaviour {
 	
 	Text answer_txt;
 	
-	void Start () {
+	void Awake () {
 		aBackManager = GameObject.FindGameObjectWithTag("back_manager").GetComponent<BackManager>();
 		aWaterGround = GameObject.FindGameObjectWithTag("ground_water").GetComponent<WaterGround>();
 		aTouchManager = GameObject.FindGameObjectWithTag("touch_manager").GetComponent<TouchManager>();
