@@ -502,6 +502,7 @@ public class CtrMe : MonoBehaviour
             if (me_pos.y > 2262f)
             {
                 ROCKET_LUNCH = false;
+                GameVar.ON_TOWER = true;
                 ChangeMyPos(2263f);
                 aBackManager.SetIdle();
                 aBackManager.Arrow_true();

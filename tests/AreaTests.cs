@@ -268,6 +268,12 @@ public class AreaTests : GameTest
         Assert.Equal(2263f, MeY);
         Assert.Equal(-9723f, Obj("ground_zombie").transform.position.x);
         Assert.True(Shown("RightArrow"));
+        Click("gamemanager", "SaveCall");
+        Restart();
+        GameVar.Load();
+        Play();
+        Assert.Equal(2263f, MeY);
+        Assert.Equal(-9723f, Obj("ground_zombie").transform.position.x);
 
         Restart();
         GameVar.DDANG_NAME = GameVar.GROUP_NAME = "ground_zombie";
