@@ -64,8 +64,8 @@ public static class Vungle
     static bool initialized;
     public static event Action onAdStartedEvent;
     public static event Action<AdFinishedEventArgs> onAdFinishedEvent;
-    public static event Action<bool> adPlayableEvent;
-    public static event Action<string> onLogEvent;
+    public static event Action<bool> adPlayableEvent { add { } remove { } }
+    public static event Action<string> onLogEvent { add { } remove { } }
 
     public static void init(string androidAppId, string iosAppId, string windowsAppId) { initialized = true; }
     public static bool isAdvertAvailable() { return initialized && HasAd; }
@@ -79,7 +79,7 @@ public static class Vungle
         if (onAdFinishedEvent != null) onAdFinishedEvent(new AdFinishedEventArgs());
     }
 
-    internal static void Reset() { onAdStartedEvent = null; onAdFinishedEvent = null; adPlayableEvent = null; onLogEvent = null; }
+    internal static void Reset() { onAdStartedEvent = null; onAdFinishedEvent = null; }
 }
 
 public static class AdColony

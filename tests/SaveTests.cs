@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,31 @@ public class SaveTests : GameTest
         GameVar.Load();
         Assert.Equal(1, GameVar.ME_LEVEL);
         Assert.Equal(2500000000L, GameVar.Money);
+    }
+
+    /// <summary>What GameVar keeps only while the game runs, as its comments say.</summary>
+    static readonly string[] notSaved = { "WAVE01_CLEAR_CONDITION", "WAVE02_CLEAR_CONDITION", "WAVE03_CLEAR_CONDITION", "PORTAL_MOVING", "TALK", "EARN",
+        "IN_GUN_HOUSE", "JAIL_FOR_SEA", "BOOSTER_TIME", "GOLD_BOOSTER_TIME", "AUTO_BOOSTER_TIME", "ZONE_USE", "ZONE_RED_USE", "LAST_UPDATE" };
+
+    [Fact]
+    public void EverySavedFieldComesBackUnderItsOwnKey()
+    {
+        FieldInfo[] fields = typeof(GameVar).GetFields(BindingFlags.Public | BindingFlags.Static);
+        Dictionary<string, object> set = new Dictionary<string, object>();
+        int n = 0;
+        foreach (FieldInfo f in fields)
+        {
+            n++;
+            object v = f.FieldType == typeof(bool) ? (object)true : f.FieldType == typeof(int) ? (object)(100 + n) : f.FieldType == typeof(long) ? (object)(10000000000L + n)
+                : f.FieldType == typeof(float) ? (object)(n + 0.5f) : (object)("value" + n);
+            f.SetValue(null, v);
+            set[f.Name] = v;
+        }
+        GameVar.Save();
+        Restart();
+        GameVar.Load();
+        foreach (FieldInfo f in fields)
+            if (System.Array.IndexOf(notSaved, f.Name) < 0) Assert.True(set[f.Name].Equals(f.GetValue(null)), f.Name);
     }
 
     [Fact]

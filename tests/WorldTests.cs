@@ -207,6 +207,28 @@ public class WorldTests : GameTest
             Assert.Equal(float.Parse(c[4]), Obj("me").transform.localPosition.y);
             Assert.InRange(GroundX(c[3]), float.Parse(c[5]) - 0.1f, float.Parse(c[5]) + 0.1f);
         }
+        string[][] returns =
+        {
+            new[] { "zombie", "ground_zombie", "104", "-154.3" },
+            new[] { "boss01_z", "ground_zombie", "104", "-154.3" },
+            new[] { "wrong_portal_in_portal_world", "ground_portal", "5471", "0" },
+            new[] { "wave_mon", "ground_depence", "9634", "217" },
+            new[] { "eye_misile01", "ground_depence", "9327", "-1784.86" },
+            new[] { "eye_misile02", "ground_depence", "9327", "-6054.875" },
+            new[] { "fish", "ground_water", "12830.15", "953.5243" },
+        };
+        foreach (string[] c in returns)
+        {
+            Restart();
+            GameVar.GROUP_NAME = "jail";
+            GameVar.JAIL_CAUSE = c[0];
+            GameVar.Money = 10000;
+            Play();
+            Click("me", "Jail_Out");
+            Assert.Equal(c[1], GameVar.GROUP_NAME);
+            Assert.Equal(float.Parse(c[2]), Obj("me").transform.localPosition.y);
+            Assert.InRange(GroundX(c[1]), float.Parse(c[3]) - 0.1f, float.Parse(c[3]) + 0.1f);
+        }
         Assert.Empty(Errors);
     }
 
