@@ -32,12 +32,9 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation.eulerAngles = value; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         /// <summary>A direct child of that name, inactive ones too.</summary>
         public Transform FindChild(string name) { return children.Find(c => c.name == name && !c.IsGone); }
-        public Transform Find(string name) { return FindChild(name); }
 
         public void Translate(Vector3 translation) { localPosition = localPosition + translation; }
 
@@ -112,7 +109,7 @@ namespace UnityEngine
 
     public class GUIStyleState { public Color textColor; }
 
-    public class GUIStyle { public GUIStyleState normal = new GUIStyleState(); public int fontSize; }
+    public class GUIStyle { public GUIStyleState normal = new GUIStyleState(); }
 
     public static class GUI
     {
@@ -145,7 +142,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -237,6 +233,5 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) { return int.TryParse(Get(key, "int"), NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : defaultValue; }
         public static float GetFloat(string key, float defaultValue = 0) { return float.TryParse(Get(key, "float"), NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return Get(key, "string") ?? defaultValue; }
-        public static void Save() { }
     }
 }

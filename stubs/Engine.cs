@@ -70,8 +70,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, !Engine.MakingPrefab) { }
 
         internal GameObject(string name, bool register)
@@ -233,13 +231,6 @@ namespace UnityEngine
             MethodInfo m = Engine.FindMethod(GetType(), methodName);
             return StartCoroutine((IEnumerator)m.Invoke(this, new object[0]));
         }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Engine.routines) if (co.owner == (object)this) co.done = true;
-        }
-
-        public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Invoker { owner = this, method = methodName, next = Engine.time + time, rate = -1 }); }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
@@ -447,7 +438,7 @@ namespace UnityEngine
             {
                 while (invokes.Contains(inv) && time + 1e-6 >= inv.next && !inv.owner.IsGone)
                 {
-                    if (inv.rate < 0) invokes.Remove(inv); else inv.next += System.Math.Max(inv.rate, 1e-4);
+                    inv.next += System.Math.Max(inv.rate, 1e-4);
                     if (!Call(inv.owner, inv.method, null, false)) Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");
                 }
             }

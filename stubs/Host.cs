@@ -50,7 +50,7 @@ namespace UnityEngine
 
         public static void Tap(float x = 568, float y = 320)
         {
-            Input.Queue(new Touch { fingerId = 0, position = new Vector2(x, y), phase = TouchPhase.Began });
+            Input.Queue(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
         }
 
         public static void Key(KeyCode key) { Input.QueueKey(key); }

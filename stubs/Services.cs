@@ -129,7 +129,7 @@ namespace IgaworksUnityAOS
             public static void startApplication() { Debug.Log("Igaworks startApplication"); }
             public static void startSession() { Debug.Log("Igaworks startSession"); }
             public static void endSession() { Debug.Log("Igaworks endSession"); }
-            public static void setUserId(string id) { }
+            public static void setUserId(string id) { Debug.Log("Igaworks setUserId " + id); }
         }
 
         public static class Adpopcorn
