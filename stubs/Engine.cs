@@ -237,8 +237,6 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Invoker { owner = this, method = methodName, next = Engine.time + time, rate = repeatRate });
         }
 
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == (object)this); }
-
         public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName); }
 
         public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.owner == (object)this && i.method == methodName); }
@@ -314,15 +312,14 @@ namespace UnityEngine
                         if (go.activeInHierarchy && !(fresh && c is Behaviour b && b.awoken)) Wake(c);
         }
 
-        internal static void Deactivate(GameObject root)
+        /// <summary>The object was active and is no longer: its scripts and those of its active children are disabled.</summary>
+        internal static void Deactivate(GameObject go)
         {
-            foreach (GameObject go in Tree(root).ToArray())
-            {
-                if (!go.activeFlag && go != root) continue;
-                foreach (Component c in go.components.ToArray())
-                    if (c is MonoBehaviour b && b.awoken && b.enabled && !loading) Call(b, "OnDisable", null, false);
-                foreach (Coroutine co in routines) if (co.owner.go == go) co.done = true;
-            }
+            foreach (Component c in go.components.ToArray())
+                if (c is MonoBehaviour b && b.awoken && b.enabled && !loading) Call(b, "OnDisable", null, false);
+            foreach (Coroutine co in routines) if (co.owner.go == go) co.done = true;
+            foreach (Transform child in go.transform.children.ToArray())
+                if (child.gameObject.activeFlag) Deactivate(child.gameObject);
         }
 
         internal static void ScheduleDestroy(Object obj, double when) { destroys.Add(new KeyValuePair<Object, double>(obj, when)); }
