@@ -208,13 +208,18 @@ public class AreaTests : GameTest
         GameObject star = Obj("jallanix01_p");
         float y = star.transform.localPosition.y;
         Click("jallanix01_p", "fall_start");
-        Host.Run(0.1f);
-        Assert.True(star.transform.localPosition.y < y - 100f);
-        Host.Run(3.5f);
-        Assert.True(star.transform.localPosition.y < y - 100f);
-        float lowest = float.MaxValue;
-        for (int i = 0; i < 120; i++) { Host.Frame(1f / 30f); lowest = System.Math.Min(lowest, System.Math.Abs(star.transform.localPosition.y - y)); }
-        Assert.True(lowest < 60f);
+        float lowest = y, previous = y;
+        bool snapped = false;
+        for (int i = 0; i < 120; i++)
+        {
+            Host.Frame(1f / 30f);
+            float now = star.transform.localPosition.y;
+            lowest = System.Math.Min(lowest, now);
+            if (now > previous + 100f && now > y - 60f) snapped = true;
+            previous = now;
+        }
+        Assert.True(lowest < y - 2000f);
+        Assert.True(snapped);
     }
 
     [Fact]
