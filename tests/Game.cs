@@ -61,8 +61,6 @@ public abstract class GameTest : System.IDisposable
 
     protected static void Enter(string path) { Host.Trigger(Obj("me"), Obj(path)); }
 
-    protected static void Wait(float seconds) { Host.Run(seconds); }
-
     protected static string Text(string path)
     {
         GameObject go = Obj(path);
