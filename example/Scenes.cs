@@ -74,7 +74,7 @@ public static class Scenes
         GameObject ui = Make("ui");
 
         // Popups and panels, shared by every script that names them.
-        GameObject back = Share("Back", Make("Back", ui, false));
+        Share("Back", Make("Back", ui, false));
         GameObject moment = Share("MomentMessagePopObj", Make("MomentMessagePop", ui, false));
         With<CtrMomentMessagePop>(moment).txt = Label<Text>("txt", moment).GetComponent<Text>();
         With<CtrGrimPop>(Share("GrimPop", Make("GrimPop", ui, false)));
