@@ -227,7 +227,6 @@ public class ScreenTests : GameTest
         Assert.NotNull(Host.Find("uptext(Clone)"));
         Host.Run(0.5f);
         Assert.Null(Host.Find("uptext(Clone)"));
-
     }
 
     [Fact]
