@@ -417,13 +417,24 @@ namespace UnityEngine
             else if (y is Coroutine other) co.waitFor = other;
         }
 
+        /// <summary>Runs Start on every active script that has not had it, as Unity does before a script's first Update or event.</summary>
+        internal static void StartPending()
+        {
+            bool any = true;
+            while (any)
+            {
+                any = false;
+                EachBehaviour(b => { if (!b.started) { b.started = any = true; Call(b, "Start", null, false); } });
+            }
+        }
+
         internal static void Step(float dt)
         {
             Time.deltaTime = dt * Time.timeScale;
             time += Time.deltaTime;
             frame++;
             Input.BeginFrame();
-            EachBehaviour(b => { if (!b.started) { b.started = true; Call(b, "Start", null, false); } });
+            StartPending();
             EachBehaviour(b => { if (b.started) Call(b, "Update", null, false); });
             foreach (Coroutine co in routines.ToArray())
             {

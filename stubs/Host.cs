@@ -73,8 +73,17 @@ namespace UnityEngine
         /// <summary>The scene's objects of that name (all of them for null), inactive ones too.</summary>
         public static GameObject[] FindAll(string name) { return System.Array.FindAll(Engine.Scene(), go => name == null || go.name == name); }
 
-        /// <summary>What a wired button does: calls the method on the object's scripts.</summary>
-        public static void Click(GameObject target, string method, object arg = null) { target.SendMessage(method, arg); }
+        /// <summary>What a wired button does: calls the method on the object's scripts, shown or hidden, or sets the object
+        /// active ("SetActive", "true"/"false").</summary>
+        public static void Click(GameObject target, string method, object arg = null)
+        {
+            Engine.StartPending();
+            if (method == "SetActive") { target.SetActive(System.Convert.ToBoolean(arg)); return; }
+            bool found = false;
+            foreach (Component c in target.components.ToArray())
+                if (c is MonoBehaviour && !c.IsGone && Engine.Call(c, method, arg, true)) found = true;
+            if (!found) Debug.LogError("Button method " + method + " has no receiver! (" + target.name + ")");
+        }
 
         /// <summary>Two colliders meet (enter) or part (exit): both objects' scripts are told, while both are active with colliders enabled.</summary>
         public static void Trigger(GameObject a, GameObject b, bool enter = true)
@@ -82,6 +91,7 @@ namespace UnityEngine
             if (a == null || b == null || !a.activeInHierarchy || !b.activeInHierarchy) return;
             Collider2D ca = ColliderOf(a), cb = ColliderOf(b);
             if (!ca.enabled || !cb.enabled) return;
+            Engine.StartPending();
             string message = enter ? "OnTriggerEnter2D" : "OnTriggerExit2D";
             foreach (Component c in a.components.ToArray()) if (c is MonoBehaviour && !c.IsGone && a.activeInHierarchy) Engine.Call(c, message, cb, true);
             foreach (Component c in b.components.ToArray()) if (c is MonoBehaviour && !c.IsGone && b.activeInHierarchy) Engine.Call(c, message, ca, true);

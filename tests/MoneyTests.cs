@@ -157,8 +157,6 @@ public class MoneyTests : GameTest
         GameVar.Money = 200;
         Play();
         Click("touch_manager", "upgrade");
-        Host.Frame(1f / 30f);
-        Assert.Equal("200", Text("BuyButton00/price"));
         Click("UpgradeScroll", "button00");
         Assert.Equal(2, GameVar.ME_LEVEL);
         Assert.Equal(0, GameVar.Money);

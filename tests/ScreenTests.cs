@@ -99,7 +99,7 @@ public class ScreenTests : GameTest
     public void PopupsShowTheirTextsAndBackdrop()
     {
         Play();
-        Obj("Notice").SetActive(true);
+        Click("Notice", "SetActive", "true");
         Assert.True(Shown("Back"));
         Click("Notice", "SetText", "공지");
         Assert.Equal("공지", Text("Notice/txt"));
@@ -107,20 +107,19 @@ public class ScreenTests : GameTest
         Assert.False(Shown("Notice"));
         Assert.False(Shown("Back"));
 
-        Obj("ConPop").SetActive(true);
+        Click("ConPop", "SetActive", "true");
         Click("ConPop", "SetSort", "girl_ask01");
         Assert.StartsWith("오빠~ 나 아량인데~", Text("ConPop/expl_txt"));
+        Assert.StartsWith("응?  왜 2층사는 사람까지", Text("ConPop/price_txt"));
         Assert.Equal("일단 알았어.", Text("ConPop/yes_btn_txt"));
         Assert.True(Shown("Back"));
         Click("ConPop", "yes");
         Assert.False(Shown("ConPop"));
         Assert.False(Shown("Back"));
 
-        Obj("CheckPop").SetActive(true);
-        Obj("StreepSelectPop").SetActive(true);
         foreach (string pop in new[] { "TalkBox01", "CheckPop", "StreepSelectPop", "Message" })
         {
-            Obj(pop).SetActive(true);
+            Click(pop, "SetActive", "true");
             Click(pop, "SetText", pop + "!");
         }
         Assert.Equal("TalkBox01!", Text("TalkBox01/txt"));
@@ -129,6 +128,8 @@ public class ScreenTests : GameTest
         Assert.Equal("Message!", Text("Message/txt"));
         Click("AddFunction", "Hide");
         Assert.False(Shown("AddFunction"));
+        Click("AddFunction", "Show");
+        Assert.True(Shown("AddFunction"));
         Click("YesNoPop", "ok");
         Click("YesNoPop", "no");
         Assert.Empty(Errors);

@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>Jobs 26-30: purchases, rewarded videos, offerwalls and coupons, share rewards, the leaderboard.</summary>
 public class ServiceTests : GameTest
 {
-    static void OpenShop() { Click("touch_manager", "item"); Host.Frame(1f / 30f); }
+    static void OpenShop() { Click("touch_manager", "item"); }
 
     [Fact]
     public void UnpaidPurchaseGrantsNothingAndAPaidOneGrantsItsProduct()
@@ -17,7 +17,7 @@ public class ServiceTests : GameTest
         Assert.Equal("product_03", Get<AndroidManager>("AndroidManager").purchaseCancelItemID);
 
         AndroidJavaObject.PayNextPurchase = true;
-        Obj("NoAdsPop").SetActive(true);
+        Click("NoAdsPop", "SetActive", "true");
         Click("NoAdsPop", "btn");
         Assert.True(GameVar.NO_ADS);
         Assert.Contains("showToast 광고 제거 완료!", Host.Log);

@@ -112,16 +112,17 @@ public class WorldTests : GameTest
         Host.Run(0.2f);
         Assert.True(Shown("StarsObj"));
         Assert.Equal("moon", Sprite("sun_sprite"));
-        Host.Run(3f);
-        GameObject zombie = Host.Find("zombie(Clone)");
-        Assert.NotNull(zombie);
+        GameObject zombie = null;
+        while (zombie == null) { Tap(); zombie = Host.Find("zombie(Clone)"); }
+        Host.Trigger(Host.Find("gun01(Clone)"), zombie);
+        Assert.Equal("200", zombie.transform.FindChild("energy").GetComponent<TextMesh>().text);
         float x = zombie.transform.position.x;
         Host.Run(1f);
         Assert.InRange(zombie.transform.position.x, x - 61f, x - 59f);
         Host.Trigger(zombie, Obj("wall_hongsu_left"));
         Host.Run(1f);
         Assert.InRange(zombie.transform.position.x, x - 1f, x + 1f);
-        for (int shot = 0; shot < 5; shot++) { Tap(); Host.Trigger(Host.Find("gun01(Clone)"), zombie); Host.Frame(1f / 30f); }
+        for (int shot = 0; shot < 4; shot++) { Tap(); Host.Trigger(Host.Find("gun01(Clone)"), zombie); Host.Frame(1f / 30f); }
         Assert.Equal(1, GameVar.ZOMBIE_KILL);
         Assert.Null(Host.Find("zombie(Clone)"));
 
