@@ -77,7 +77,7 @@ public static class Scenes
         Share("Back", Make("Back", ui, false));
         GameObject moment = Share("MomentMessagePopObj", Make("MomentMessagePop", ui, false));
         With<CtrMomentMessagePop>(moment).txt = Label<Text>("txt", moment).GetComponent<Text>();
-        With<CtrGrimPop>(Share("GrimPop", Make("GrimPop", ui, false)));
+        With<CtrGrimPop>(Share("GrimPop", Make("GrimPop", ui, false))).ItemSprite = Sprites("none");
         GameObject quiz = Share("QuizPop", Make("QuizPop", ui, false));
         With<Quiz>(quiz); Label<Text>("answer", quiz);
         GameObject quizLast = Share("QuizLastPop", Make("QuizLastPop", ui, false));
@@ -89,7 +89,9 @@ public static class Scenes
         With<CtrNoticePop>(notice);
         With<CtrVoicePop>(Share("TalkBox01", Make("TalkBox01", ui, false)));
         Label<Text>("txt", Share("TalkBox", Make("TalkBox", ui, false)));
-        With<CtrMissionScroll>(Share("MissionPop", Make("MissionPop", ui, false)));
+        With<CtrMissionScroll>(Share("MissionPop", Make("MissionPop", ui, false))).ItemSprite = Sprites("box_level", "house01_level", "zombie_level",
+            "gitbal_level", "bazuka_level", "girl_level", "hongsu_level", "boss_level", "escape_level", "key_level", "paper_level", "portal_level",
+            "master_level", "jandi_level", "wave_level");
         With<CtrItemScroll>(Share("ItemScroll", Make("ItemScroll", ui, false)));
         GameObject upgrade = Share("UpgradeScroll", Make("UpgradeScroll", ui, false));
         With<CtrFriendScroll>(upgrade);
@@ -121,7 +123,7 @@ public static class Scenes
         Share("money_txt", Label<TextMesh>("money_txt", ui));
         With<NoAdsPop>(Make("NoAdsPop", ui, false));
         With<CtrCheckPop>(Make("CheckPop", ui, false));
-        With<CtrConPop>(Make("ConPop", ui, false));
+        With<CtrConPop>(Make("ConPop", ui, false)).ItemSprite = Sprites("mission_girl");
         With<CtrStreepSelectPop>(Make("StreepSelectPop", ui, false));
         GameObject message = Make("Message", ui);
         With<CtrMessage>(message); Label<TextMesh>("txt", message);
@@ -190,10 +192,11 @@ public static class Scenes
 
         GameObject z = Make("ground_zombie", bm, true, "ground_zombie");
         With<ZombieGround>(z);
-        foreach (string n in new[] { "house", "gitbal", "portal_z", "sea_z", "box01", "box02", "paper01", "paper02", "wall_boss_right", "wall01_left",
+        foreach (string n in new[] { "house", "gitbal", "portal_z", "sea_z", "box01", "box02", "wall_boss_right", "wall01_left",
             "wall_left", "wall_right", "wall02_left", "girl", "master01", "tower", "tower_left", "rocket_luncher", "wall_right_end_zombie",
             "house_left", "house_right", "fire_stop_z" })
             Make(n, z);
+        Make("paper01", z, false); Make("paper02", z, false);
         With<CaveEnter>(Make("cave01", Make("cave", z)));
         foreach (string n in new[] { "wall01_right", "wall_hongsu_left", "wall02_right", "wall03_right", "wall04_right" }) Breakable(n, z);
         GameObject boss = Make("boss01_z", z);
@@ -203,7 +206,8 @@ public static class Scenes
 
         GameObject p = Make("ground_portal", bm, true, "ground_portal");
         With<PortalGround>(p);
-        foreach (string n in new[] { "paper03", "box03", "portal_master", "wall02_p_right", "wall_portal_left", "fire_stop" }) Make(n, p);
+        Make("paper03", p, false);
+        foreach (string n in new[] { "box03", "portal_master", "wall02_p_right", "wall_portal_left", "fire_stop" }) Make(n, p);
         Breakable("wall01_p_right", p);
         for (int i = 1; i <= 6; i++) With<JallaNix>(Make("jallanix0" + i + "_p", p));
         GameObject space = Make("space", p);
@@ -294,6 +298,9 @@ public static class Scenes
         m.AddComponent<Missile>(); m.AddComponent<Rigidbody2D>(); m.AddComponent<BoxCollider2D>();
         Host.RegisterResource("Prefabs/bullet/" + name, m);
     }
+
+    /// <summary>Blank placeholder pictures under the names a script looks up.</summary>
+    static List<Sprite> Sprites(params string[] names) { return names.Select(n => new Sprite { name = n }).ToList(); }
 
     static GameObject Share(string field, GameObject go) { shared[field] = go; return go; }
 

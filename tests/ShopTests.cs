@@ -140,6 +140,7 @@ public class ShopTests : GameTest
         Assert.Equal("미션 클리어!", Alert);
         Assert.Equal("미션완료", Text("MissionPop/button_txt01"));
         Assert.False(Shown("lock02"));
+        Assert.Equal("box_level", Get<UnityEngine.UI.Image>("MissionPop/M02_Image").sprite.name);
         Assert.True(Shown("box01"));
         Assert.Contains("MISSION01\t1", SavedFile);
     }

@@ -13,6 +13,7 @@ public class StoryTests : GameTest
         GameVar.MISSION01 = true;
         Play();
         Assert.True(Shown("box01"));
+        Assert.False(Shown("paper01"));
         Enter("box01");
         Assert.Equal("첫번째 열쇠가 없습니다! 열쇠를 제작하세요", Alert);
         GameVar.KEY01 = true;
@@ -24,6 +25,7 @@ public class StoryTests : GameTest
         Assert.True(Shown("GrimPop"));
         Assert.True(Shown("Back"));
         Assert.StartsWith("-쪽지-\n\n당신은 겁도없이", Text("GrimPop/expl_txt"));
+        Assert.Equal("none", Get<UnityEngine.UI.Image>("GrimPop/img").sprite.name);
         Click("GrimPop", "yes");
         Assert.True(GameVar.PAPER_ZOMBIE01_READ);
         Assert.False(Shown("paper01"));
