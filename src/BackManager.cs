@@ -55,7 +55,7 @@ public class BackManager : MonoBehaviour {
 	public GameObject WaveMon03;
 	
 	void Awake() {
-		GroundSetting(GameVar.DDANG_NAME);
+		GroundSetting(GameVar.DDANG_NAME.Equals("ground_home") ? "room" : GameVar.DDANG_NAME);
 	}
 
 	// Use this for initialization

@@ -155,12 +155,19 @@ public class MovieAdsManager : MonoBehaviour {
 		}
 	}
 
+	System.Action<AdFinishedEventArgs> onAdFinished;
+
+	// The handler goes with this manager, so a manager of a scene that was left pays nothing.
+	void OnDestroy() {
+		Vungle.onAdFinishedEvent -= onAdFinished;
+	}
+
 	void initializeEventHandlers01() {
 		Vungle.onAdStartedEvent += () => {
 		};
 		
 		// Gives a reward only when sort is "item"; other values just let the ad play.
-		Vungle.onAdFinishedEvent += (args) => {
+		Vungle.onAdFinishedEvent += onAdFinished = (args) => {
 			if(sort.Equals("item")){
 				AlertSuccess("오토터치 1개 획득");
 				GameVar.AUTO_ITEM ++;

@@ -339,6 +339,7 @@ namespace UnityEngine
             if (go.inScene && go.activeInHierarchy) Deactivate(go);
             foreach (GameObject g in Tree(go).ToArray())
             {
+                foreach (Component comp in g.components.ToArray()) if (comp is MonoBehaviour b && b.awoken) Call(b, "OnDestroy", null, false);
                 g.destroyed = true;
                 foreach (Component comp in g.components) comp.destroyed = true;
                 Forget(g, null);

@@ -49,16 +49,24 @@ public class ServiceTests : GameTest
     {
         Play();
         OpenShop();
+        Click("ItemScroll", "channel03");
+        Assert.Equal(4, GameVar.AUTO_ITEM);
+        Click("gamemanager", "MainGo");
+        Host.Run(0.1f);
+        Click("logo", "touch");
+        Host.Run(1f);
+        OpenShop();
+        Click("ItemScroll", "channel03");
+        Assert.Equal(5, GameVar.AUTO_ITEM);
+        Assert.Equal("오토터치 1개 획득", Alert);
         Click("ItemScroll", "channel01");
         Assert.Equal(4, GameVar.ITEM);
         Assert.Equal("부스터 1개 획득", Alert);
         Click("ItemScroll", "channel02");
         Host.Frame(1f / 30f);
         Assert.Equal(5, GameVar.ITEM);
-        Click("ItemScroll", "channel03");
-        Assert.Equal(4, GameVar.AUTO_ITEM);
-        Assert.Equal("오토터치 1개 획득", Alert);
-        Assert.Equal(3, GameVar.REFUND_MOVIE_SEE_NUM);
+        Assert.Equal(4, GameVar.REFUND_MOVIE_SEE_NUM);
+        Assert.Empty(Errors);
 
         UnityEngine.Advertisements.Advertisement.HasAd = false;
         ADCAdManager.HasAd = false;
@@ -71,7 +79,7 @@ public class ServiceTests : GameTest
         }
         Host.Frame(1f / 30f);
         Assert.Equal(5, GameVar.ITEM);
-        Assert.Equal(3, GameVar.REFUND_MOVIE_SEE_NUM);
+        Assert.Equal(4, GameVar.REFUND_MOVIE_SEE_NUM);
     }
 
     [Fact]

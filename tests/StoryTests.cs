@@ -173,5 +173,17 @@ public class StoryTests : GameTest
         Host.Run(0.5f);
         Assert.Equal("ㅜㅜ 드디어!!! 집에 왔다.. 여기 집맞지? ㅜㅜ 엉엉엉..", Text("TalkBox01/txt"));
         Assert.Empty(Errors);
+
+        Click("gamemanager", "Exit");
+        Host.Run(1f);
+        Assert.True(Host.QuitRequested);
+        Restart();
+        GameVar.Load();
+        Play();
+        float x = Obj("room").transform.position.x;
+        Click("ui_manager", "PressRight");
+        Host.Run(1f);
+        Assert.InRange(Obj("room").transform.position.x, x - 290f, x - 250f);
+        Assert.Empty(Errors);
     }
 }
