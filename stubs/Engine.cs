@@ -131,11 +131,16 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value)
         {
-            if (!activeInHierarchy) return;
+            if (activeInHierarchy) Receive(methodName, value, "SendMessage ");
+        }
+
+        /// <summary>Calls the method on the object's scripts, shown or hidden; logs an error when none has it.</summary>
+        internal void Receive(string methodName, object value, string caller)
+        {
             bool found = false;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour && !c.destroyed && Engine.Call(c, methodName, value, true)) found = true;
-            if (!found) Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
+            if (!found) Debug.LogError(caller + methodName + " has no receiver! (" + name + ")");
         }
 
         public static GameObject Find(string name)

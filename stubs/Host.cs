@@ -78,11 +78,8 @@ namespace UnityEngine
         public static void Click(GameObject target, string method, object arg = null)
         {
             Engine.StartPending();
-            if (method == "SetActive") { target.SetActive(System.Convert.ToBoolean(arg)); return; }
-            bool found = false;
-            foreach (Component c in target.components.ToArray())
-                if (c is MonoBehaviour && !c.IsGone && Engine.Call(c, method, arg, true)) found = true;
-            if (!found) Debug.LogError("Button method " + method + " has no receiver! (" + target.name + ")");
+            if (method == "SetActive") target.SetActive(System.Convert.ToBoolean(arg));
+            else target.Receive(method, arg, "Button method ");
         }
 
         /// <summary>Two colliders meet (enter) or part (exit): both objects' scripts are told, while both are active with colliders enabled.</summary>
