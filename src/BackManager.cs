@@ -63,7 +63,9 @@ public class BackManager : MonoBehaviour {
 		front_rot.eulerAngles = new Vector3(0, 0, 0);
 		back_rot.eulerAngles = new Vector3(0, 180, 0);
 		
-		if(GameVar.DEPENCE_WAVE_ING) {
+		if(GameVar.DEPENCE_WAVE_ING && GameVar.DEPENCE_WAVE_NUM > 3) {
+			StartCoroutine("wave_term");
+		} else if(GameVar.DEPENCE_WAVE_ING) {
 			StartDepenceWave();
 		}
 	}

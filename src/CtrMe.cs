@@ -173,7 +173,7 @@ public class CtrMe : MonoBehaviour
             // The jail button price is refreshed here because the fee depends on the current
             // level.
             JailButton.transform.FindChild("price").gameObject.GetComponent<TextMesh>().text = Literal(Jail_Out_price());
-            ChangeMyPos(18788f);
+            ChangeMyPos(18798f);
             SetCameraPosAndGourndSetting("jail");
             aBackManager.LoadSavedPosition();
         }
@@ -727,7 +727,12 @@ public class CtrMe : MonoBehaviour
                 SetCameraPosAndGourndSetting("ground_home");
                 ChangeMyPos(-1424f);
                 aBackManager.SetIdle();
-                StartCoroutine(aThikingStory.ThinkingStart(4, 0.5f));
+
+                if (PlayerPrefs.GetInt("first_home_ground", 0) == 0)
+                {
+                    PlayerPrefs.SetInt("first_home_ground", 1);
+                    StartCoroutine(aThikingStory.ThinkingStart(4, 0.5f));
+                }
                 break;
         }
     }

@@ -16,10 +16,11 @@ public class CtrWastObj : MonoBehaviour
 
 	
 	/// <summary>
-	/// Color takes 0 to 1 channel values, so these components are clamped when rendered.
+	/// Color takes 0 to 1 channel values, so none_clicked_color's components are clamped to white;
+	/// clicked_color is given in 0 to 255 Color32 values.
 	/// </summary>
 	Color none_clicked_color = new Color (255, 255, 255, 255);
-	Color clicked_color = new Color (0, 258, 128, 255);
+	Color clicked_color = new Color32 (0, 255, 128, 255);
 
 	void OnEnable()
 	{

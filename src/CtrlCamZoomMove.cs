@@ -54,9 +54,11 @@ public class CtrlCamZoomMove : MonoBehaviour {
   }
 
   /// <summary>
-  /// Raising valueMax above currentvalue resumes zooming in, now toward 1.4.
+  /// Raising valueMax above currentvalue resumes zooming in from the current zoom, now toward 1.4.
   /// </summary>
   void OnShowZoomInEvent() {
+    valueMin = currentvalue;
+    timePassed = 0f;
     valueMax = 1.4f;
     boolmax = true;
   }

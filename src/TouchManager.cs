@@ -285,10 +285,10 @@ public class TouchManager : MonoBehaviour {
 				
 			} else if(touch.phase == TouchPhase.Began) {
 
-				// The ray is cast from Input.mousePosition, not from touch.position. A hit on a
+				// The ray is cast from each touch's position. A hit on a
 				// "UI" collider returns from the whole method, so any remaining touches in this
 				// frame are skipped.
-				Ray ray = MainCamera.ScreenPointToRay(Input.mousePosition);
+				Ray ray = MainCamera.ScreenPointToRay(touch.position);
 				RaycastHit hit;
 				
 				if (Physics.Raycast(ray, out hit, 2000f)){
@@ -537,8 +537,8 @@ public class TouchManager : MonoBehaviour {
 			}
 			
 			UpTextPref = Instantiate(UpText, red_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + red_total_suik);
-			// The cast truncates, so 1.3 × 7 = 9.1 pays 9, while the floating text shows "+9.1".
+			UpTextPref.SendMessage("SetText", "+" + (long)red_total_suik);
+			// The cast truncates, so 1.3 × 7 = 9.1 pays 9, and the floating text shows "+9".
 			GameVar.Money += (long)red_total_suik;
 			
 		} 
@@ -559,7 +559,7 @@ public class TouchManager : MonoBehaviour {
 			}
 
 			UpTextPref = Instantiate(UpText, orange_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + orange_total_suik);
+			UpTextPref.SendMessage("SetText", "+" + (long)orange_total_suik);
 			GameVar.Money += (long)orange_total_suik;
 			
 		} 
@@ -580,7 +580,7 @@ public class TouchManager : MonoBehaviour {
 			}
 			
 			UpTextPref = Instantiate(UpText, yello_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + yello_total_suik);
+			UpTextPref.SendMessage("SetText", "+" + (long)yello_total_suik);
 			GameVar.Money += (long)yello_total_suik;
 			
 		} 
@@ -601,7 +601,7 @@ public class TouchManager : MonoBehaviour {
 			}
 			
 			UpTextPref = Instantiate(UpText, green_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + green_total_suik);
+			UpTextPref.SendMessage("SetText", "+" + (long)green_total_suik);
 			GameVar.Money += (long)green_total_suik;
 			
 		} 
@@ -622,7 +622,7 @@ public class TouchManager : MonoBehaviour {
 			}
 			
 			UpTextPref = Instantiate(UpText, blue_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + blue_total_suik);
+			UpTextPref.SendMessage("SetText", "+" + (long)blue_total_suik);
 			GameVar.Money += (long)blue_total_suik;
 			
 		}
@@ -643,7 +643,7 @@ public class TouchManager : MonoBehaviour {
 			}
 			
 			UpTextPref = Instantiate(UpText, purple_uptext_pos_t.position, Quaternion.identity) as GameObject;
-			UpTextPref.SendMessage("SetText", "+" + purple_total_suik);
+			UpTextPref.SendMessage("SetText", "+" + (long)purple_total_suik);
 			GameVar.Money += (long)purple_total_suik;
 			
 		}

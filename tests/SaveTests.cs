@@ -112,7 +112,7 @@ public class SaveTests : GameTest
         Play();
         Assert.True(Shown("JailButton"));
         Assert.Equal("1만", Text("JailButton/price"));
-        Assert.Equal(18788f, Obj("me").transform.localPosition.y);
+        Assert.Equal(18798f, Obj("me").transform.localPosition.y);
         Assert.Empty(Errors);
     }
 }

@@ -156,7 +156,7 @@ public class ScreenTests : GameTest
     {
         Play();
         Click("touch_manager", "main_ui", "2");
-        Color clicked = new Color(0, 258, 128, 255), plain = new Color(255, 255, 255, 255);
+        Color clicked = new Color32(0, 255, 128, 255), plain = new Color(255, 255, 255, 255);
         Assert.Equal(plain, Get<Image>("WasteObj/button01_sprite").color);
         Click("WasteObj", "btn01");
         Assert.Equal(clicked, Get<Image>("WasteObj/button01_sprite").color);
@@ -235,14 +235,16 @@ public class ScreenTests : GameTest
     {
         GameVar.DDANG_NAME = GameVar.GROUP_NAME = "ground_depence";
         Play();
+        Click("MainCamera", "OnShowZoomInEvent");
+        Host.Run(0.1f);
+        Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 1.02f, 1.06f);
+        Host.Run(1f);
+        Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 1.38f, 1.41f);
         Click("MainCamera", "OnGonGetSpicyFruitEvent");
         Host.Run(0.5f);
-        Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 0.83f, 0.87f);
+        Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 1.03f, 1.07f);
         Host.Run(0.6f);
         Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 0.69f, 0.72f);
-        Click("MainCamera", "OnShowZoomInEvent");
-        Host.Run(1.1f);
-        Assert.InRange(Get<tk2dCamera>("MainCamera").ZoomFactor, 1.38f, 1.41f);
 
         Assert.Equal(-88f, Obj("StartPos").transform.localPosition.x);
         Host.Run(1.2f, 1f / 60f);
