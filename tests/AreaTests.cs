@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19-25: defence waves, digging, quizzes, hazard shooters, booster zones, vehicles and water, the big gun.</summary>
+/// <summary>Defence waves, digging, quizzes, hazard shooters, booster zones, vehicles and water, the big gun.</summary>
 public class AreaTests : GameTest
 {
     static float MeY { get { return Obj("me").transform.localPosition.y; } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4-8: the money farm, boosters, helpers' income, the upgrade and gift shops.</summary>
+/// <summary>The money farm, boosters, helpers' income, the upgrade and gift shops.</summary>
 public class MoneyTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-3: the title screen, the story scroll, saving and loading.</summary>
+/// <summary>The title screen, the story scroll, saving and loading.</summary>
 public class SaveTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 31-37: sound, interstitials, exit and scenes, message popups, menus, the world map, effects.</summary>
+/// <summary>Sound, interstitials, exit and scenes, message popups, menus, the world map, effects.</summary>
 public class ScreenTests : GameTest
 {
     [Fact]

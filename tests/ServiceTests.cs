@@ -2,7 +2,7 @@ using IgaworksUnityAOS;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 26-30: purchases, rewarded videos, offerwalls and coupons, share rewards, the leaderboard.</summary>
+/// <summary>Purchases, rewarded videos, offerwalls and coupons, share rewards, the leaderboard.</summary>
 public class ServiceTests : GameTest
 {
     static void OpenShop() { Click("touch_manager", "item"); }

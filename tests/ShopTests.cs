@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9-11: crafting, the ability shop and the missions.</summary>
+/// <summary>Crafting, the ability shop and the missions.</summary>
 public class ShopTests : GameTest
 {
     static void OpenCrafting() { Click("touch_manager", "main_ui", "2"); Host.Frame(1f / 30f); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16-18: notes and dialogues, the talk box, world travel.</summary>
+/// <summary>Notes and dialogues, the talk box, world travel.</summary>
 public class StoryTests : GameTest
 {
     static int Yes(int times) { for (int i = 0; i < times; i++) Click("GrimPop", "yes"); return times; }

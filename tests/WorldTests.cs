@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12-15: walking and sitting, shooting, day and night, death and jail.</summary>
+/// <summary>Walking and sitting, shooting, day and night, death and jail.</summary>
 public class WorldTests : GameTest
 {
     static float GroundX(string ground) { return Obj(ground).transform.position.x; }
