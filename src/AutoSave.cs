@@ -22,7 +22,7 @@ public class AutoSave : MonoBehaviour {
       aBackManager.SavePosision();
       GameVar.Save();
       // The user name is set again before every point query.
-      TnkAd.Plugin.Instance.setUserName(UnityEngine.SystemInfo.deviceUniqueIdentifier);
+      TnkAd.Plugin.Instance.setUserName(SystemInfo.deviceUniqueIdentifier);
       TnkAd.Plugin.Instance.queryPoint("tnkhandler");
     }//루프
   }

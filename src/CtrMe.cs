@@ -7,7 +7,7 @@ using GoogleMobileAds.Api;
 
 public class CtrMe : MonoBehaviour
 {
-    private GoogleMobileAds.Api.InterstitialAd interstitial;
+    private InterstitialAd interstitial;
     private int index = 1;
     private ZombieGround aZombieGround;
     private PortalGround aPortalGround;
@@ -95,11 +95,9 @@ public class CtrMe : MonoBehaviour
         SetMe();
         LoadMyPosition();
 
-        interstitial = new GoogleMobileAds.Api.InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
+        interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
 
-        GoogleMobileAds.Api.AdRequest.Builder builder = new GoogleMobileAds.Api.AdRequest.Builder();
-
-        GoogleMobileAds.Api.AdRequest request = builder.Build();
+        AdRequest request = new AdRequest.Builder().Build();
 
         interstitial.LoadAd(request);
     }
